@@ -492,10 +492,10 @@ namespace Telneren.Meteo.SF15.HardLib
                 {
                     if (package.Values[i].HasValue == true)
                     {
-                        // The value is scaled by 100, truncated to a short and sent high byte
-                        // first: 23.45 → 2345 = 0x0929 → 0x09, 0x29. -12.5 → -1250 → 0xFB, 0x1E.
-                        buff[p] = (byte)((short)((package.Values[i] * 100)) >> 8);                                  // data. First byte
-                        buff[p + 1] = (byte)((short)((package.Values[i] * 100)) & 0xff);                            // data. Second byte
+                        // The value is scaled by 100, rounded to the nearest short and sent high
+                        // byte first: 23.45 → 2345 = 0x0929 → 0x09, 0x29. -12.5 → -1250 → 0xFB, 0x1E.
+                        buff[p] = (byte)((short)Math.Round(package.Values[i].Value * 100) >> 8);                     // data. First byte
+                        buff[p + 1] = (byte)((short)Math.Round(package.Values[i].Value * 100) & 0xff);               // data. Second byte
                     }
                     else
                     {
