@@ -46,7 +46,7 @@ class Device:
         self.manuf_date = datetime.datetime(2024, 1, 15)
         self.corrections = [0] * SENSORS
         self.corrections_date = datetime.datetime(2024, 1, 15)
-        self.measurement = None  # (time, values in hundredths, state)
+        self.measurement = None  # (time, values in hundredths)
         self.state = 0
         self.start()
 
@@ -60,7 +60,7 @@ class Device:
                 tokens += line.split('#')[0].split()
         values = [None if t.upper() == 'N/A' else round(float(t) * 100) for t in tokens[:SENSORS]]
         self.state = int(tokens[SENSORS])
-        self.measurement = (self.clock(), values, self.state)
+        self.measurement = (self.clock(), values)
 
     def answer(self, request):
         command = from_bcd(request[3])
@@ -71,7 +71,7 @@ class Device:
 
         reply_date, reply_values, measurement_time = self.clock(), [None] * SENSORS, None
         if command == READ_DATA and self.measurement is not None:
-            measurement_time, reply_values, _ = self.measurement
+            measurement_time, reply_values = self.measurement
         elif command == CLEAR_BUFF:
             self.measurement = None
         elif command == SET_DATE_TIME:

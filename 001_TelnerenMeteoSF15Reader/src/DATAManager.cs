@@ -68,11 +68,14 @@ namespace Telneren.Meteo.SF15.Reader
         /// </summary>
         public List<ThermometersReading> ReadRegistration(DateTime start, DateTime end)
         {
-            if (!CheckDataPath(dataPath) || !File.Exists(Path.Combine(dataPath, archiveFileName)))
+            if (!CheckDataPath(dataPath))
+                return null;
+            string archiveFile = Path.Combine(dataPath, archiveFileName);
+            if (!File.Exists(archiveFile))
                 return null;
 
             List<ThermometersReading> readings = new List<ThermometersReading>();
-            foreach (string line in File.ReadAllLines(Path.Combine(dataPath, archiveFileName)))
+            foreach (string line in File.ReadAllLines(archiveFile))
             {
                 string[] fields = line.Split('\t');
                 DateTime measurementTime = DateTime.ParseExact(fields[0], dateFormat, CultureInfo.InvariantCulture);
