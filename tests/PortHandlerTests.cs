@@ -70,12 +70,13 @@ namespace Telneren.Meteo.SF15.Tests
         public void SetDevIdShowsInTheProfile()
         {
             portHandler.SetDevId(new DateTime(2021, 3, 4), "1234567890");
+            portHandler.SetDateTime(DateTime.Now.AddMinutes(-10));
             DevProfile profile = portHandler.GetDevProfile();
 
             Assert.Equal("1234567890", profile.DevNumber);
             Assert.Equal(new DateTime(2021, 3, 4), profile.ManufacturingDate);
             Assert.Equal(10, profile.Corrections.Count);
-            Assert.InRange(profile.DiffTime.TotalSeconds, 0, 3600 * 6);
+            Assert.InRange(profile.DiffTime.TotalMinutes, -11, -9);
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace Telneren.Meteo.SF15.HardLib.Example
                     Console.WriteLine("Дата изготовления:  {0:dd.MM.yyyy}", devProfile.ManufacturingDate);
                     Console.WriteLine("Поправки:           {0}", String.Join("; ", devProfile.Corrections));
                     Console.WriteLine("Дата поправок:      {0:dd.MM.yyyy HH:mm:ss}", devProfile.DateOfSetCorrections);
-                    Console.WriteLine("Расхождение часов:  {0:hh\\:mm\\:ss}", devProfile.DiffTime);
+                    Console.WriteLine("Расхождение часов:  {0}{1:hh\\:mm\\:ss}", devProfile.DiffTime < TimeSpan.Zero ? "-" : "+", devProfile.DiffTime);
                 }
                 catch (Exception ex)
                 {

@@ -74,8 +74,8 @@ namespace Telneren.Meteo.SF15.HardLib
         }
 
         /// <summary>
-        /// Always zero or positive, because GetDevProfile subtracts the earlier time from the later
-        /// one. Whether the device clock is ahead or behind is not kept.
+        /// Device clock minus PC clock: positive when the device clock is ahead, negative when it
+        /// is behind.
         /// </summary>
         public TimeSpan DiffTime
         {

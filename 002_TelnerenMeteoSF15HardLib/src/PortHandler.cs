@@ -375,7 +375,7 @@ namespace Telneren.Meteo.SF15.HardLib
                 if (dataPackage.Date > DateTime.Now)
                     devProfile.SetDiffTime(dataPackage.Date.Subtract(DateTime.Now));                                // разница дат с ПК в + сторону
                 else
-                    devProfile.SetDiffTime(DateTime.Now.Subtract(dataPackage.Date));                                // разница дат с ПК в - сторону
+                    devProfile.SetDiffTime(dataPackage.Date.Subtract(DateTime.Now));                                // разница дат с ПК в - сторону
             }
             catch
             {
