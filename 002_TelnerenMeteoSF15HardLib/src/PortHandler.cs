@@ -507,7 +507,7 @@ namespace Telneren.Meteo.SF15.HardLib
                     p += 2;
                 }
                 buff[35] = IntToDalas(package.MesurementTime.Hour);
-                buff[36] = IntToDalas(package.MesurementTime.Second);
+                buff[36] = IntToDalas(package.MesurementTime.Minute);
 
                 // The checksum covers bytes 1 to 36, so it must be computed after every other
                 // field is filled.
