@@ -426,6 +426,7 @@ namespace Telneren.Meteo.SF15.Reader
                     OverPeriodOfTimeViewForm formOverPeriodOfTimeView = new OverPeriodOfTimeViewForm();
 
                     formOverPeriodOfTimeView.ShowDialog(DataPeriod);       // Показываем результат    
+                    formOverPeriodOfTimeView.Dispose();
                 }
             }
         }
@@ -436,6 +437,7 @@ namespace Telneren.Meteo.SF15.Reader
         {
             AboutBox aboutBox = new AboutBox();
             aboutBox.ShowDialog();
+            aboutBox.Dispose();
         }
 
         private void вызовСправкиToolStripMenuItem_Click(object sender, EventArgs e)
