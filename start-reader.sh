@@ -6,10 +6,10 @@ set -eu
 cd "$(dirname "$0")"
 PORT=${PORT:-/dev/ttyUSB0}
 gcc -shared -fPIC -o stubs/ptyioctl.so stubs/ptyioctl.c -ldl
-dotnet build 001_TelnerenMeteoSF15Reader/src/TelnerenMeteoSF15Reader.csproj -nologo -v q
+dotnet build TelnerenMeteoSF15Reader/src/TelnerenMeteoSF15Reader.csproj -nologo -v q
 python3 stubs/device.py "$PORT" stubs/sample.txt "${CLOCK_OFFSET:-300}" &
 device=$!
 trap 'kill $device' EXIT
 while [ ! -e "$PORT" ]; do sleep 0.1; done
-cd 001_TelnerenMeteoSF15Reader/src/bin/Debug/net48
+cd TelnerenMeteoSF15Reader/src/bin/Debug/net48
 LD_PRELOAD="$OLDPWD/stubs/ptyioctl.so" MONO_HELP_VIEWER=${MONO_HELP_VIEWER:-xchm} mono Telneren.Meteo.SF15.Reader.exe
