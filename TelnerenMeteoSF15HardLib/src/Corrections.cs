@@ -40,13 +40,13 @@ namespace Telneren.Meteo.SF15.HardLib
             // Rebuilding from Ticks keeps the instant but drops the DateTimeKind, which becomes
             // Unspecified.
             this.dateOfSetCorrections = new DateTime(dateOfSetCorrections.Ticks);
-            foreach (Nullable<Double> vlaue in corrections)
+            foreach (Nullable<Double> value in corrections)
             {
-                if (vlaue.HasValue == false)
+                if (value.HasValue == false)
                 {
                     throw new BadPacketException();
                 }
-                data.Add(vlaue.Value);
+                data.Add(value.Value);
 
             }
 

@@ -254,23 +254,23 @@ namespace Telneren.Meteo.SF15.Reader
         {
             DateTime dtPC = DateTime.Now;          // Текущее время на ПК
 
-            TimeSpan raсhertTheSateDevate = new TimeSpan(0, 2, 0);  // Допустимое расхождение времени на ПК и устройстве
-            TimeSpan equalinessTime;                                  // Расхождения времени на ПК и устройстве
+            TimeSpan permissibleDifference = new TimeSpan(0, 2, 0);  // Допустимое расхождение времени на ПК и устройстве
+            TimeSpan timeDifference;                                  // Расхождения времени на ПК и устройстве
 
             // The difference is taken in whichever order keeps it non-negative, so the check below
             // works whether the device runs ahead or behind.
             if (CurrentDevTime > dtPC)
             {
-                equalinessTime = CurrentDevTime - dtPC;
+                timeDifference = CurrentDevTime - dtPC;
             }
             else
             {
-                equalinessTime = dtPC - CurrentDevTime;
+                timeDifference = dtPC - CurrentDevTime;
             }
 
             // Strictly greater: a difference of exactly 2 minutes passes; e.g. device 12:00:00 and
             // PC 12:02:01 gives 2:01 and prompts.
-            if (equalinessTime > raсhertTheSateDevate)          // Если расхождение больше допустимого.
+            if (timeDifference > permissibleDifference)          // Если расхождение больше допустимого.
             {
                 DialogResult dr = MessageBox.Show("Расхождение с системными часами более 2-х минут, \r\nСкорректировать приборные часы?", "Внимание", MessageBoxButtons.OKCancel);
 
