@@ -292,7 +292,7 @@ namespace Telneren.Meteo.SF15.HardLib
                 OpenPort();
                 // Exactly ten values, one per sensor. The PC clock becomes the correction date
                 // stored on the device.
-                if (correction.Length != 10)
+                if (correction.Length != sensorsCount)
                     throw new BadPacketException();
                 DataPackage dataPackage = new DataPackage(sensorsCount);
                 dataPackage.Command = (byte)Command.SetCorrections;
@@ -398,9 +398,7 @@ namespace Telneren.Meteo.SF15.HardLib
                 reqDataPackage.Command = (byte)Command.ReadData;
                 WriteData(PackData(reqDataPackage));
                 dataPackage = ReadData();
-                ThermometersReading термометры = 
-                    new ThermometersReading(dataPackage.Date, dataPackage.MesurementTime, dataPackage.Values, dataPackage.State, dataPackage.DeviceNumber);
-                return термометры;
+                return new ThermometersReading(dataPackage.Date, dataPackage.MesurementTime, dataPackage.Values, dataPackage.State, dataPackage.DeviceNumber);
             }
             catch (Exception)
             {
@@ -597,8 +595,8 @@ namespace Telneren.Meteo.SF15.HardLib
         protected static bool CheckCRC(byte[] buff)
         {
             int[] CRC = CalcCRC(buff);
-            if (CRC[0] == (int)buff[37])
-                if (CRC[1] == (int)buff[38])
+            if (CRC[0] == buff[37])
+                if (CRC[1] == buff[38])
                     return true;
             return false;
         }

@@ -194,7 +194,7 @@ namespace Telneren.Meteo.SF15.Reader
                         // Rows 0..2 hold number, state and time; temperature i goes to row 3 + i,
                         // so Data must have at most ten entries to match the thirteen rows built
                         // in InitializeComponent.
-                        prmList.Items[0].SubItems[1].Text = thermometersReading.DeviceNumber.ToString();
+                        prmList.Items[0].SubItems[1].Text = thermometersReading.DeviceNumber;
                         // Only the lowest bit of DevState is read: an even value shows "Норма", an
                         // odd one "Ошибка"; e.g. 4 gives "Норма", 5 gives "Ошибка".
                         prmList.Items[1].SubItems[1].Text = (thermometersReading.DevState % 2 == 0) ? "Норма" : "Ошибка";
