@@ -372,10 +372,7 @@ namespace Telneren.Meteo.SF15.HardLib
                 reqDataPackage.Command = (byte)Command.ReadData;
                 WriteData(PackData(reqDataPackage));
                 dataPackage = ReadData();
-                if (dataPackage.Date > DateTime.Now)
-                    devProfile.SetDiffTime(dataPackage.Date.Subtract(DateTime.Now));                                // разница дат с ПК в + сторону
-                else
-                    devProfile.SetDiffTime(dataPackage.Date.Subtract(DateTime.Now));                                // разница дат с ПК в - сторону
+                devProfile.SetDiffTime(dataPackage.Date.Subtract(DateTime.Now));                                    // разница дат с ПК: + прибор спешит, - отстаёт
             }
             catch
             {
